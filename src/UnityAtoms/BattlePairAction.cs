@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace UnityAtoms
+{
+    /// <summary>
+    /// Performs an action. Inherit from this base class to create a new AtomAction, taking 'BattlePair' as a generic parameter.
+    /// </summary>
+    [EditorIcon("atom-icon-purple")]
+    public abstract class BattlePairAction : AtomAction<BattlePair>
+    {
+    }
+    
+}
