@@ -27,7 +27,7 @@ public class ThunderEvents : MonoBehaviour
         // skipped states.
         Invoke("Thunder", Random.Range(minDuration, maxDuration));
 
-        if(currentGameState.Value == EGameState.BattleEnd || currentGameState.Value == EGameState.BattleStart || currentGameState.Value == EGameState.StartMenu) return;
+        if(currentGameState.Value == EGameState.BattleEnd || currentGameState.Value == EGameState.BattleStart || currentGameState.Value == EGameState.Menu) return;
 
         // Each animation gets half the strikes.
         if(Random.value > 0.5f){
