@@ -1,0 +1,64 @@
+// Stand-in for Unity's UI, events, scene management and TextMeshPro (not their code).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent
+    {
+        readonly List<Action> listeners = new List<Action>();
+        public void AddListener(Action call) => listeners.Add(call);
+        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<Action<T0>> listeners = new List<Action<T0>>();
+        public void AddListener(Action<T0> call) => listeners.Add(call);
+        public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name { get; internal set; }
+    }
+
+    public static class SceneManager
+    {
+        /// <summary>Replaces the loaded scene with the one at this build index, at the next frame.</summary>
+        public static void LoadScene(int sceneBuildIndex) => Engine.LoadScene(sceneBuildIndex);
+        public static int sceneCount => Engine.sceneName == null ? 0 : 1;
+        public static Scene GetSceneAt(int index) => new Scene { name = Engine.sceneName };
+    }
+}
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : UnityEngine.Behaviour
+    {
+        string _text = "";
+
+        /// <summary>A visible text that changes is printed.</summary>
+        public string text
+        {
+            get => _text;
+            set
+            {
+                if (_text == value) return;
+                _text = value;
+                UnityEngine.Screen.Text(this);
+            }
+        }
+    }
+}
