@@ -92,8 +92,8 @@ public class FuneralSystemCombinations : FuneralSystem
 
         currentCombination.Add(button);
 
-        // Slots that still match the prefix report normal; when no slot reports off... the count
-        // tells whether any slot rejected the input.
+        // Slots that still match the prefix report normal; when every slot reports off (empty slots
+        // count as off), no slot matches any more and the input is reset.
         int numberOfOffs = 0;
         FuneraryObjectSlot correctCombi = null;
         foreach (var s in funeraryObjectSlots)
@@ -114,7 +114,7 @@ public class FuneralSystemCombinations : FuneralSystem
             ActivateSlot(correctCombi);
             HandleReset();
         }
-        else if (numberOfOffs == 0)
+        else if (numberOfOffs == funeraryObjectSlots.Length)
         {
             HandleReset();
             SfxSystem.Instance.PlayResetSequence();
