@@ -87,7 +87,7 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         const float fixedDeltaTime = 0.02f;
-        public Vector2 velocity;
+        Vector2 velocity;
 
         /// <summary>A force applied for one physics step of a body of mass 1.</summary>
         public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * fixedDeltaTime, velocity.y + force.y * fixedDeltaTime);

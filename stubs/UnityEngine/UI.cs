@@ -19,12 +19,8 @@ namespace UnityEngine.Events
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
     }
 
-    public class UnityEvent<T0>
-    {
-        readonly List<Action<T0>> listeners = new List<Action<T0>>();
-        public void AddListener(Action<T0> call) => listeners.Add(call);
-        public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
-    }
+    /// <summary>Base of the generated *UnityEvent classes; nothing calls it.</summary>
+    public class UnityEvent<T0> { }
 }
 
 namespace UnityEngine.SceneManagement
