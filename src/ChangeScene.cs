@@ -20,8 +20,8 @@ public class ChangeScene : MonoBehaviour
         get
         {
             // Gives a readable scene name for a valid index and n/a otherwise.
-            if(0 <= sceneToLoad && sceneToLoad < SceneManager.sceneCount){
-                return SceneManager.GetSceneAt(sceneToLoad).name;
+            if(0 <= sceneToLoad && sceneToLoad < SceneManager.sceneCountInBuildSettings){
+                return System.IO.Path.GetFileNameWithoutExtension(SceneUtility.GetScenePathByBuildIndex(sceneToLoad));
             }
             return "n/a";
         }

@@ -24,7 +24,6 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static bool building, quitRequested;
         internal static int frame, pendingScene = -1;
-        internal static string sceneName;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         public static bool QuitRequested => quitRequested;
@@ -80,7 +79,6 @@ namespace UnityEngine
             Unload();
             var scene = Scenes[pendingScene];
             pendingScene = -1;
-            sceneName = scene.name;
             building = true;
             try { scene.build(); }
             finally { building = false; }

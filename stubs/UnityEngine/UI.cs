@@ -25,17 +25,17 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
         /// <summary>Replaces the loaded scene with the one at this build index, at the next frame.</summary>
         public static void LoadScene(int sceneBuildIndex) => Engine.LoadScene(sceneBuildIndex);
-        public static int sceneCount => Engine.sceneName == null ? 0 : 1;
-        public static Scene GetSceneAt(int index) => new Scene { name = Engine.sceneName };
+        public static int sceneCountInBuildSettings => Engine.Scenes.Count;
+    }
+
+    public static class SceneUtility
+    {
+        /// <summary>Where the scene file at this build index would lie in a Unity project.</summary>
+        public static string GetScenePathByBuildIndex(int buildIndex) => "Assets/Scenes/" + Engine.Scenes[buildIndex].name + ".unity";
     }
 }
 
