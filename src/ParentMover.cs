@@ -9,6 +9,8 @@ using DG.Tweening;
 public class ParentMover : MonoBehaviour
 {
     private MoveXNoisy[] comps;
+    private Coroutine moving;
+    private Tween slide;
 
     [SerializeField] private float xIn;
     [SerializeField] private float xOut;
@@ -52,12 +54,14 @@ public class ParentMover : MonoBehaviour
 
     public void Show()
     {
-        StartCoroutine(ShowInternal());
+        if (moving != null) StopCoroutine(moving);
+        moving = StartCoroutine(ShowInternal());
     }
 
     public void Hide()
     {
-        StartCoroutine(HideInternal());
+        if (moving != null) StopCoroutine(moving);
+        moving = StartCoroutine(HideInternal());
     }
 
     private IEnumerator ShowInternal()
@@ -66,9 +70,10 @@ public class ParentMover : MonoBehaviour
         // positions.
         StopMoving();
         ResetMoves();
-        transform.DOMoveX(xIn, duration);
-        // The wait matches the tween length; calling Show and Hide close together runs both
-        // coroutines at once.
+        slide?.Kill();
+        slide = transform.DOMoveX(xIn, duration);
+        // The wait matches the tween length; Show and Hide each stop the other's slide and
+        // coroutine, so only the latest call moves the group.
         yield return new WaitForSeconds(duration);
         StartMoving();
     }
@@ -76,7 +81,8 @@ public class ParentMover : MonoBehaviour
     private IEnumerator HideInternal()
     {
         StopMoving();
-        transform.DOMoveX(xOut, duration);
+        slide?.Kill();
+        slide = transform.DOMoveX(xOut, duration);
         yield return new WaitForSeconds(duration);
         // Positions are reset after the move out, so the group is back at rest when it is hidden.
         ResetMoves();
