@@ -55,6 +55,8 @@ public class MoveXNoisy : MonoBehaviour
     }
 
     public void Continue(){
+        // Back to the sway's left end first, so the range stays centred on the start position.
+        Reset();
         Play();
     }
 
