@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityAtoms.BaseAtoms;
-using UnityAtoms.BaseAtoms;
 using UnityEngine.UI;
 
 /// <summary>
