@@ -33,13 +33,13 @@ public class MusicSystem : MonoBehaviour
     {
         this.audioSource = this.GetComponent<AudioSource>();
         // Seconds per beat despite the name; 120 BPM gives 0.5.
-        bps = 60 / (float)beatsPerMinute;
+        bps = 60 / beatsPerMinute;
     }
 
     void Update()
     {
         var oldTimeUntilNextBeat = this.timeUntilNextBeat;
-        float passedTime = this.audioSource.time+(float)this.beatOffset;
+        float passedTime = this.audioSource.time+this.beatOffset;
         // Time left until the next beat boundary; with 0.5 s beats and 1.2 s passed, 0.5 - 0.2 =
         // 0.3.
         float remainingTime = this.bps - passedTime % this.bps;

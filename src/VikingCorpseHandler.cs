@@ -15,7 +15,7 @@ public class VikingCorpseHandler : MonoBehaviour
     {
         vikingsAlive.Value = vikingsAlive.Value - 1;
         // Reaching zero living vikings ends the game, and the corpse is neither piled nor shown.
-        if ((int) vikingsAlive <= 0)
+        if (vikingsAlive <= 0)
         {
             Helper.Instance.SetState(EGameState.GameOver);
             return;
