@@ -13,7 +13,7 @@ public class MusicSystem : MonoBehaviour
 {
     AudioSource audioSource;
 
-    float bps;
+    float secondsPerBeat;
     float timeUntilNextBeat;
     bool beat = false;
 
@@ -32,8 +32,8 @@ public class MusicSystem : MonoBehaviour
     private void Awake()
     {
         this.audioSource = this.GetComponent<AudioSource>();
-        // Seconds per beat despite the name; 120 BPM gives 0.5.
-        bps = 60 / beatsPerMinute;
+        // 120 BPM gives 0.5.
+        secondsPerBeat = 60 / beatsPerMinute;
     }
 
     void Update()
@@ -42,7 +42,7 @@ public class MusicSystem : MonoBehaviour
         float passedTime = this.audioSource.time+this.beatOffset;
         // Time left until the next beat boundary; with 0.5 s beats and 1.2 s passed, 0.5 - 0.2 =
         // 0.3.
-        float remainingTime = this.bps - passedTime % this.bps;
+        float remainingTime = this.secondsPerBeat - passedTime % this.secondsPerBeat;
 
         this.timeUntilNextBeat = remainingTime;
 
