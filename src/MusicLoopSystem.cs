@@ -37,13 +37,13 @@ public class MusicLoopSystem : MonoBehaviour
         Play(lowArmy);
     }
 
-    private void Play(AudioClip lowArmy)
+    private void Play(AudioClip clip)
     {
         // Killing a running fade first keeps it from pulling the new clip's volume down.
         fadeOut?.Kill();
         audioSource.Stop();
         audioSource.volume = volumeMax;
-        audioSource.clip = lowArmy;
+        audioSource.clip = clip;
         audioSource.Play();
     }
 
