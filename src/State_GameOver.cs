@@ -10,9 +10,7 @@ using Random = UnityEngine.Random;
 /// Timed state that clears the current battle and battle counter on entry, then returns to the menu
 /// once its timer runs out.
 /// </summary>
-public class
-
-State_GameOver : TimedGameState
+public class State_GameOver : TimedGameState
 {
     [SerializeField] private BattleReference currentBattle;
 
