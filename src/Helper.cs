@@ -78,12 +78,7 @@ public class Helper : MonoBehaviour
 	/// </summary>
 	public void Introduction()
 	{
-		Action action = () =>
-		{
-			SetState(EGameState.BattleStart);
-		};
-		string[] text = { introduction1, introduction2, introduction3 };
-		ShowOverlayText(action, text);
+		ShowOverlayText(() => SetState(EGameState.BattleStart), introduction1, introduction2, introduction3);
 	}
 
 	private void OnDisable()
